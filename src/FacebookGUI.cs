@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FacebookGUI : MonoBehaviour {
+
+	public static int coin = 0;
+}
