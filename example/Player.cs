@@ -13,6 +13,7 @@ public static class Player
 		PlayerPrefs.file = prefsFile;
 		Scenes.Register();
 		Engine.LoadScene("Menu");
+		Frames(1);
 	}
 
 	public static void Frames(int count)

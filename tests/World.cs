@@ -9,7 +9,10 @@ using Xunit;
 
 public abstract class World
 {
-	protected World()
+	protected World() { Restart(); }
+
+	// A fresh world, as when the game starts again.
+	protected static void Restart()
 	{
 		Fresh(typeof(Engine).Assembly);
 		Fresh(typeof(MotoState).Assembly);
