@@ -172,7 +172,6 @@ public static class Scenes
 		weapons.sung1 = Obj("sung1", moto); weapons.sung2 = Obj("sung2", moto); weapons.sung3 = Obj("sung3", moto); weapons.sung4 = Obj("sung4", moto);
 		Box("phamvitatancong", "phamvitatancong", 0, 0, 6, 3, true, moto);
 
-		Obj("Blood").AddComponent<BloodScrip>().blood = Tex("blood", 480, 800);
 		CoinInfo coins = Obj("CoinInfo").AddComponent<CoinInfo>();
 		coins.font = new Font();
 		coins.kill = Tex("kill", 120, 60);
@@ -186,6 +185,8 @@ public static class Scenes
 		nitro.moto1 = nitro.moto2 = nitro.moto3 = nitro.moto4 = nitro.moto5 = nitro.moto6 = moto;
 		bike.nitroBot = nitro;
 		Df<dfSprite>("nitro", null, 428, 58);
+		// The blood's alpha stays on the GUI colour for what draws after it, so it comes last.
+		Obj("Blood").AddComponent<BloodScrip>().blood = Tex("blood", 480, 800);
 
 		GameObject control = Obj("PauseControl");
 		PauseScrip pause = control.AddComponent<PauseScrip>();
@@ -259,7 +260,7 @@ public static class Scenes
 		GameObject coin = Box("coin", "coin", 0, 120, 1, 1, true);
 		coin.AddComponent<QuayVatPham>().y = 90;
 		coin.AddComponent<Xoa>();
-		GameObject bottle = Box("nitro", "nitro", 0, 200, 1, 1, true);
+		GameObject bottle = Box("nitroBottle", "nitro", 0, 200, 1, 1, true);
 		bottle.AddComponent<NitroControl>();
 		bottle.AddComponent<QuayVatPham>().y = 90;
 		Box("slope", "slope", 2, 400, 4, 4, false);

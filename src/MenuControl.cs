@@ -70,7 +70,7 @@ public class MenuControl : MonoBehaviour {
 		if(control.name=="bt_vibrate"){
 			GameObject.Find("UI Camera").GetComponent<SoundClick>().play_click();
 			MotoState.check_vibrate=!MotoState.check_vibrate;
-			if(!MotoState.check_vibrate){
+			if(MotoState.check_vibrate){
 				Handheld.Vibrate();
 			}
 			LoadInfo.SaveInfo(5);

@@ -536,7 +536,6 @@ public class MotorEnemyScrip : MonoBehaviour {
 			if(MotoState.check_sound){
 				GetComponent<AudioSource>().PlayOneShot(sound_DeadByStick);
 			}
-			MotoState.kill ++;
 			//Hit
 			GameObject.Find("CoinInfo").GetComponent<CoinInfo>().AddHit();
 			Instantiate(explosion, transform.position, transform.rotation);
@@ -574,7 +573,6 @@ public class MotorEnemyScrip : MonoBehaviour {
 				}
 				mainTarget.GetComponent<BikeControler>().attackMotor = false;
 				isDead = true;
-				MotoState.kill++;
 				//Hit
 				GameObject.Find("CoinInfo").GetComponent<CoinInfo>().AddHit();
 				timeDead = 1;

@@ -65,6 +65,12 @@ public class MyCustomButtonVer5 : MonoBehaviour {
 			switch(nameButton){
 			case "PAUSE":
 			{
+				GameObject.Find ("PauseControl").GetComponent<PauseScrip>().state=1;
+				Time.timeScale =0;
+				if(MotoState.check_ads && !BikeControler.check_ad_banner){
+					BikeControler.check_ad_banner=true;
+					StartAppBanner.showBanner(StartAppBanner.PAYMENT_ALIGN_CENTER_HORIZONTAL,StartAppBanner.PAYMENT_ALIGN_BOTTOM);
+				}
 			}break;
 			}
 		}
@@ -154,6 +160,12 @@ public class MyCustomButtonVer5 : MonoBehaviour {
 					GameObject.Find("Camera").GetComponent<SoundClick>().play_click();
 
 					AutoFade.LoadLevel ("ShowR",0.5f,0.5f,Color.black);
+					break;
+				case "PLAY":
+					GameObject.Find("Camera").GetComponent<SoundClick>().play_click();
+					MotoState.NameScreen="gameplay";
+					AutoFade.LoadLevel ("Loading",0.5f,0.5f,Color.black);
+					LoadInfo.SaveInfo(4);
 					break;
 				case "AGAIN":
 					GameObject.Find("Camera").GetComponent<SoundClick>().play_click();

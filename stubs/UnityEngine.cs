@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -151,6 +152,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
+		internal int guiDepth;
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -320,9 +322,12 @@ namespace UnityEngine
 			return list;
 		}
 
+		// OnGUI goes from the deepest GUI.depth a script set last frame to the shallowest (drawn on top).
 		public static void Send(string method)
 		{
-			foreach (MonoBehaviour b in Scripts())
+			List<MonoBehaviour> scripts = Scripts();
+			if (method == "OnGUI") scripts = scripts.OrderByDescending(b => b.guiDepth).ToList();
+			foreach (MonoBehaviour b in scripts)
 			{
 				if (b.destroyed || !b.gameObject.activeInHierarchy) continue;
 				if (!b.started)
@@ -330,7 +335,9 @@ namespace UnityEngine
 					b.started = true;
 					Call(b, "Start");
 				}
+				GUI.depth = 0;
 				if (method != "Start") Call(b, method);
+				if (method == "OnGUI") b.guiDepth = GUI.depth;
 			}
 		}
 

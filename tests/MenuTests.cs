@@ -8,6 +8,26 @@ public class MenuTests : World
 	static float X(string name) { return Find<dfControl>(name).RelativePosition.x; }
 
 	[Fact]
+	public void SoundAndVibrationTogglesFlipTheirSpriteMusicOrVibrationAndSave()
+	{
+		Player.Boot(null);
+		Play("click bt_vibrate");
+		Assert.False(MotoState.check_vibrate);
+		Assert.Equal("nut-off", Find<dfSprite>("bt_vibrate").SpriteName);
+		Assert.DoesNotContain("vibrate the phone vibrates", Engine.report);
+		Assert.Equal(0, PlayerPrefs.GetInt("check_vibrate", 1));
+		Play("click bt_vibrate");
+		Assert.True(Reported("vibrate the phone vibrates"));
+		Play("click bt_sound");
+		Assert.True(Reported("music nen stops") && !MotoState.check_sound);
+		Assert.Equal("nut-off", Find<dfSprite>("bt_sound").SpriteName);
+		Engine.report.Clear();
+		Play("click bt_sound");
+		Assert.True(Reported("music nen plays, looping"));
+		Assert.Equal(1, PlayerPrefs.GetInt("check_sound", 0));
+	}
+
+	[Fact]
 	public void PanelsSlideInOneAtATimeAndTheBackKeyWaitsForThem()
 	{
 		Player.Boot(null);
