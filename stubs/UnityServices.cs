@@ -58,7 +58,7 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		public static int depth;
 
-		static void Add(Rect rect, string what) { draws.Add(new Draw { rect = rect, what = what, alpha = color.a }); }
+		static void Add(Rect rect, string what) { draws.Add(new Draw { rect = rect, what = what, alpha = Math.Clamp(color.a, 0, 1) }); }
 		public static void DrawTexture(Rect rect, Texture image) { Add(rect, image == null ? "(none)" : image.name); }
 		public static void Label(Rect rect, string text, GUIStyle style) { Add(rect, "\"" + text + "\"" + Background(style)); }
 		public static void Label(Rect rect, Texture image, GUIStyle style) { Add(rect, (image == null ? "(none)" : image.name) + Background(style)); }

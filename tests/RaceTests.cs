@@ -52,7 +52,10 @@ public class RaceTests : World
 		Put("MotorAI", -2, 0, bike.transform.position.z);
 		rider.speed = 40;
 		bike.hp = 1000;
-		Play("wait 0.5", "tap 240 200", "wait 0.6", "tap 240 200", "wait 0.6");
+		Play("wait 0.5");
+		Assert.True(Find<Animation>("nhanvat").IsPlaying("danhgayphai") && Shown("gayR") && !Shown("gayL"));
+		Assert.Equal(960, bike.hp);
+		Play("tap 240 200", "wait 0.6", "tap 240 200", "wait 0.6");
 		Assert.True(Shown("MotorAI"));
 		Play("tap 240 200", "wait 0.2");
 		Assert.Equal(1, MotoState.kill);
