@@ -51,7 +51,7 @@ namespace UnityEngine
 
 		public GameObject(string name) : this(name, null) { }
 
-		// An object made under a parent; an inactive prefab is kept out of the scene (Engine.prefab).
+		// An object made under a parent.
 		public GameObject(string name, GameObject parent)
 		{
 			this.name = name;
@@ -262,7 +262,6 @@ namespace UnityEngine
 		{
 			GameObject go = new GameObject(name);
 			objects.Remove(go);
-			go.active = false;
 			go.kept = true;
 			return go;
 		}
