@@ -322,7 +322,7 @@ namespace UnityEngine
 		}
 
 		// OnGUI goes from the deepest GUI.depth a script set last frame to the shallowest (drawn on top).
-		public static void Send(string method)
+		internal static void Send(string method)
 		{
 			List<MonoBehaviour> scripts = Scripts();
 			if (method == "OnGUI") scripts = scripts.OrderByDescending(b => b.guiDepth).ToList();
