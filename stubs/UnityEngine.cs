@@ -22,7 +22,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject copy = ((GameObject)original).Copy(null);
+			GameObject copy = ((GameObject)original).Copy();
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			return copy;
@@ -61,7 +61,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 
@@ -109,12 +108,11 @@ namespace UnityEngine
 			foreach (Component c in components.ToArray()) Engine.Call(c, method, value);
 		}
 
-		// A copy of this object and its children, for Instantiate.
-		internal GameObject Copy(GameObject parent)
+		// A copy of this object (a prefab has no children), for Instantiate.
+		internal GameObject Copy()
 		{
-			GameObject copy = new GameObject(name, parent);
+			GameObject copy = new GameObject(name);
 			copy.tag = tag;
-			copy.transform.localPosition = transform.localPosition;
 			foreach (Component c in components)
 			{
 				if (c is Transform) continue;
@@ -123,9 +121,7 @@ namespace UnityEngine
 				if (n is MonoBehaviour) ((MonoBehaviour)n).started = ((MonoBehaviour)n).awoken = false;
 				copy.components.Add(n);
 			}
-			foreach (Transform child in transform.children.ToArray()) child.gameObject.Copy(copy);
-			copy.active = active;
-			if (copy.activeInHierarchy && parent == null) Engine.Enable(copy, true);
+			Engine.Enable(copy, true);
 			return copy;
 		}
 	}
@@ -206,7 +202,7 @@ namespace UnityEngine
 	{
 		internal List<Transform> children = new List<Transform>();
 		Transform parentTransform;
-		public Vector3 localPosition;
+		internal Vector3 localPosition;
 		public Quaternion rotation = Quaternion.identity;
 
 		// A child keeps its place beside its parent; the parent's rotation does not carry it round.
@@ -267,7 +263,7 @@ namespace UnityEngine
 		}
 
 		// Calls a script's message by name, if it has one; a script that throws is reported.
-		public static void Call(Component c, string method, params object[] args)
+		internal static void Call(Component c, string method, params object[] args)
 		{
 			string key = c.GetType().FullName + "." + method;
 			MethodInfo m;
