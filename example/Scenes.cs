@@ -218,27 +218,32 @@ public static class Scenes
 		MyCustomButtonVer5 sound = Button("SoundButton", view, 310, 500);
 		sound.nameButton = "SOUND";
 
-		// The enemy rider comes up from behind; the taxi drives ahead.
-		GameObject ai = Box("MotorAI", "motorAI", -2, -300, 1, 2, false);
-		ai.AddComponent<Rigidbody>();
-		MotorEnemyScrip enemy = ai.AddComponent<MotorEnemyScrip>();
-		enemy.wheelN = Obj("wheelN", ai, 0, 0, 0.8f).transform;
-		enemy.wheelB = Obj("wheelB", ai, 0, 0, -0.8f).transform;
-		enemy.head = Obj("head", ai, 0, 0.5f, 0.8f).transform;
-		enemy.body = Obj("body", ai).transform;
-		enemy.tail = Obj("tail", ai, 0, 0, -0.8f).transform;
-		enemy.leftPosition = Obj("leftPosition", ai, -0.5f, 0, 1.1f).transform;
-		enemy.centerPosition = Obj("centerPosition", ai, 0, 0, 1.1f).transform;
-		enemy.rightPosition = Obj("rightPosition", ai, 0.5f, 0, 1.1f).transform;
-		enemy.gayL = Obj("gayL", ai);
-		enemy.gayR = Obj("gayR", ai);
-		enemy.nhanvat = Obj("nhanvat", ai);
-		enemy.nhanvat.AddComponent<Animation>();
-		enemy.warning = Obj("warning", ai);
-		enemy.warning.SetActive(false);
-		enemy.explosion = Engine.Prefab("explosion");
-		enemy.hieuungno = Engine.Prefab("hieuungno");
-		enemy.sound_DeadByStick = Clip("sound_DeadByStick");
+		// Three enemy riders come up from behind, one after another; the taxi drives ahead.
+		GameObject explosion = Engine.Prefab("explosion");
+		GameObject hieuungno = Engine.Prefab("hieuungno");
+		for (int i = 1; i <= 3; i++)
+		{
+			GameObject ai = Box("MotorAI", "motorAI", i == 2 ? 2 : -2, -300 * i, 1, 2, false);
+			ai.AddComponent<Rigidbody>();
+			MotorEnemyScrip enemy = ai.AddComponent<MotorEnemyScrip>();
+			enemy.wheelN = Obj("wheelN", ai, 0, 0, 0.8f).transform;
+			enemy.wheelB = Obj("wheelB", ai, 0, 0, -0.8f).transform;
+			enemy.head = Obj("head", ai, 0, 0.5f, 0.8f).transform;
+			enemy.body = Obj("body", ai).transform;
+			enemy.tail = Obj("tail", ai, 0, 0, -0.8f).transform;
+			enemy.leftPosition = Obj("leftPosition", ai, -0.5f, 0, 1.1f).transform;
+			enemy.centerPosition = Obj("centerPosition", ai, 0, 0, 1.1f).transform;
+			enemy.rightPosition = Obj("rightPosition", ai, 0.5f, 0, 1.1f).transform;
+			enemy.gayL = Obj("gayL", ai);
+			enemy.gayR = Obj("gayR", ai);
+			enemy.nhanvat = Obj("nhanvat", ai);
+			enemy.nhanvat.AddComponent<Animation>();
+			enemy.warning = Obj("warning", ai);
+			enemy.warning.SetActive(false);
+			enemy.explosion = explosion;
+			enemy.hieuungno = hieuungno;
+			enemy.sound_DeadByStick = Clip("sound_DeadByStick");
+		}
 
 		GameObject car = Box("Taxi", "enemy", -2, 150, 2, 4, false);
 		car.AddComponent<Rigidbody>();
@@ -254,8 +259,8 @@ public static class Scenes
 		taxi.dentrai = Obj("dentrai", car, -1, 0, -2);
 		taxi.x_gioihan_trai = -3;
 		taxi.x_gioihan_phai = 3;
-		taxi.explosion = enemy.explosion;
-		taxi.hieuungno = enemy.hieuungno;
+		taxi.explosion = explosion;
+		taxi.hieuungno = hieuungno;
 
 		GameObject coin = Box("coin", "coin", 0, 120, 1, 1, true);
 		coin.AddComponent<QuayVatPham>().y = 90;

@@ -56,13 +56,13 @@ public class RaceTests : World
 		Assert.True(Find<Animation>("nhanvat").IsPlaying("danhgayphai") && Shown("gayR") && !Shown("gayL"));
 		Assert.Equal(960, bike.hp);
 		Play("tap 240 200", "wait 0.6", "tap 240 200", "wait 0.6");
-		Assert.True(Shown("MotorAI"));
+		Assert.True(rider.gameObject.activeInHierarchy);
 		Play("tap 240 200", "wait 0.2");
 		Assert.Equal(1, MotoState.kill);
 		Assert.Equal(1, Find<CoinInfo>("CoinInfo").hit);
 		Assert.Contains(GUI.draws, d => d.what == "kill" && d.rect.width > 0);
 		Play("wait 1");
-		Assert.False(Shown("MotorAI"));
+		Assert.False(rider.gameObject.activeInHierarchy);
 	}
 
 	[Fact]
@@ -81,10 +81,10 @@ public class RaceTests : World
 		Assert.Equal("motorAI", rider.tag);
 		rider.GetComponent<MotorEnemyScrip>().Reset();
 		Play("wait 0.02");
-		Assert.True(Shown("MotorAI"));
+		Assert.True(rider.activeInHierarchy);
 		Put("MotorAI", -2, -3, 100);
 		Play("wait 0.02");
-		Assert.False(Shown("MotorAI"));
+		Assert.False(rider.activeInHierarchy);
 	}
 
 	// The rider's sideways velocity once a car is ahead of it, in a fresh race.
