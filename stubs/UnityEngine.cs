@@ -195,7 +195,7 @@ namespace UnityEngine
 	{
 		internal string level;
 		internal float seconds = 1;
-		public bool isDone;
+		internal bool isDone;
 	}
 
 	public class Transform : Component, IEnumerable
