@@ -33,7 +33,7 @@ public class MenuControl : MonoBehaviour {
 		if(!MotoState.check_vibrate){
 			GameObject.Find("bt_vibrate").GetComponent<dfSprite>().SpriteName="nut-off";
 		}
-		if(!MotoState.check_ads){
+		if(!MotoState.check_ads && GameObject.Find("Ads")!=null){
 			GameObject.Find("Ads").SetActive(false);
 		}
 	}

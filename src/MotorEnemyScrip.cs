@@ -148,7 +148,7 @@ public class MotorEnemyScrip : MonoBehaviour {
 		{
 			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
-			Quaternion target = Quaternion.Euler(transform.rotation.x,-60, 90);
+			Quaternion target = Quaternion.Euler(transform.rotation.eulerAngles.x,-60, 90);
 			transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * 5);
 			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation;
 			GetComponent<Collider>().enabled = false;
@@ -236,7 +236,7 @@ public class MotorEnemyScrip : MonoBehaviour {
 			{
 				// Subtracting 1 from y every physics step adds downward pull on top of gravity.
 				GetComponent<Rigidbody>().velocity = new Vector3(move_speed, GetComponent<Rigidbody>().velocity.y - 1, speed+bonusSpeed); // toc do chay
-				Quaternion target = Quaternion.Euler(transform.rotation.x,0, 0);
+				Quaternion target = Quaternion.Euler(transform.rotation.eulerAngles.x,0, 0);
 				transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * 5);
 			}
 			else
@@ -250,7 +250,7 @@ public class MotorEnemyScrip : MonoBehaviour {
 					else
 					{
 						GetComponent<Rigidbody>().velocity = new Vector3(move_speed, GetComponent<Rigidbody>().velocity.y - 1, speed+bonusSpeed); // toc do chay
-						Quaternion target = Quaternion.Euler(transform.rotation.x,0, 0);
+						Quaternion target = Quaternion.Euler(transform.rotation.eulerAngles.x,0, 0);
 						transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * 5);
 					}
 				}
@@ -263,7 +263,7 @@ public class MotorEnemyScrip : MonoBehaviour {
 					else
 					{
 						GetComponent<Rigidbody>().velocity = new Vector3(move_speed, GetComponent<Rigidbody>().velocity.y - 1, speed+bonusSpeed); // toc do chay
-						Quaternion target = Quaternion.Euler(transform.rotation.x,0, 0);
+						Quaternion target = Quaternion.Euler(transform.rotation.eulerAngles.x,0, 0);
 						transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * 5);
 					}
 				}
@@ -285,13 +285,13 @@ public class MotorEnemyScrip : MonoBehaviour {
 	}
 	void Right()
 	{
-		Quaternion target = Quaternion.Euler(transform.rotation.x, sloping_y , -1*sloping_z);
+		Quaternion target = Quaternion.Euler(transform.rotation.eulerAngles.x, sloping_y , -1*sloping_z);
 		transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * 5);
 		GetComponent<Rigidbody>().velocity = new Vector3(velocity_x, GetComponent<Rigidbody>().velocity.y ,speed+bonusSpeed);
 	}
 	void Left()
 	{
-		Quaternion target = Quaternion.Euler(transform.rotation.x, sloping_y*-1, sloping_z );
+		Quaternion target = Quaternion.Euler(transform.rotation.eulerAngles.x, sloping_y*-1, sloping_z );
 		transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * 5);
 		GetComponent<Rigidbody>().velocity = new Vector3(-velocity_x, GetComponent<Rigidbody>().velocity.y ,speed+bonusSpeed);
 	}
@@ -357,10 +357,10 @@ public class MotorEnemyScrip : MonoBehaviour {
 	//Autopilot: phat hien vat o pham vi gan de luu vi tri vat
 	void CheckThink ()
 	{
-		// Each hit restarts a 0.2 s timer, so thinking continues that long after the rays stop
-		// finding anything.
+		// Each enemy or moto hit restarts a 0.2 s timer, so thinking continues that long after the
+		// rays stop finding one.
 		RaycastHit hit;
-		if(Physics.Raycast (leftPosition.position, transform.forward, out hit, 10))
+		if(Physics.Raycast (leftPosition.position, transform.forward, out hit, 10) && (hit.collider.gameObject.tag == "enemy" || hit.collider.gameObject.tag == "moto"))
 		{
 			if(hit.collider.gameObject.tag == "enemy" || hit.collider.gameObject.tag == "moto")
 			{
@@ -369,7 +369,7 @@ public class MotorEnemyScrip : MonoBehaviour {
 				enemy_position = hit.collider.gameObject.transform.position;
 			}
 		}
-		else if(Physics.Raycast (centerPosition.position, transform.forward, out hit, 10))
+		else if(Physics.Raycast (centerPosition.position, transform.forward, out hit, 10) && (hit.collider.gameObject.tag == "enemy" || hit.collider.gameObject.tag == "moto"))
 		{
 			if(hit.collider.gameObject.tag == "enemy" || hit.collider.gameObject.tag == "moto")
 			{
@@ -378,7 +378,7 @@ public class MotorEnemyScrip : MonoBehaviour {
 				enemy_position = hit.collider.gameObject.transform.position;
 			}
 		}
-		else if(Physics.Raycast (rightPosition.position, transform.forward, out hit, 10))
+		else if(Physics.Raycast (rightPosition.position, transform.forward, out hit, 10) && (hit.collider.gameObject.tag == "enemy" || hit.collider.gameObject.tag == "moto"))
 		{
 			if(hit.collider.gameObject.tag == "enemy" || hit.collider.gameObject.tag == "moto")
 			{

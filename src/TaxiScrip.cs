@@ -163,7 +163,7 @@ public class TaxiScrip : MonoBehaviour
         // Wheel spin follows forward speed, so a faster taxi spins its wheels faster.
         wheelBL.Rotate(rigidbody.velocity.z * 1000 * Time.deltaTime, 0, 0);      // move wheel
         wheelBR.Rotate(rigidbody.velocity.z * 1000 * Time.deltaTime, 0, 0);
-        wheelNL.Rotate(rigidbody.velocity.z * 1000 * Time.deltaTime, 180, 0);
+        wheelNL.Rotate(rigidbody.velocity.z * 1000 * Time.deltaTime, 0, 0);
         wheelNR.Rotate(rigidbody.velocity.z * 1000 * Time.deltaTime, 0, 0);
 
         //to calc slope

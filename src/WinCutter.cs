@@ -29,7 +29,7 @@ public class WinCutter : MonoBehaviour
         {
             // Resetting to zero drops any overshoot, so intervals never catch up.
             time = 0;
-            var alpha = UnityEngine.Random.Range(0, 100) / 50f;
+            var alpha = UnityEngine.Random.Range(0, 100) / 100f;
             Color color = new Color(1, 1, 1, alpha);
             meshRenderer.material.color = color;
 

@@ -37,6 +37,17 @@ namespace UnityEngine
 			Quaternion qx = Axis(x, 1, 0, 0), qy = Axis(y, 0, 1, 0), qz = Axis(z, 0, 0, 1);
 			return qy * qx * qz;
 		}
+		// The angles Euler takes, in degrees from 0 to 360.
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				double pitch = Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1));
+				return new Vector3(Degrees(pitch), Degrees(Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
+					Degrees(Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
+			}
+		}
+		static float Degrees(double radians) { return (float)((radians * 180 / Math.PI + 360) % 360); }
 		static Quaternion Axis(float degrees, float ax, float ay, float az)
 		{
 			double h = degrees * Math.PI / 360;

@@ -69,8 +69,9 @@ public class MenuTests : World
 		Assert.True(Reported("billing purchase removeads failed: not paid"));
 		Assert.True(MotoState.check_ads && Open("Ads"));
 		OnePF.OpenIAB.pays = true;
-		Play("click Ads");
+		Play("click Ads", "wait 0.1");
 		Assert.False(MotoState.check_ads || Open("Ads"));
+		Assert.DoesNotContain(Engine.report, line => line.StartsWith("error"));
 		Assert.Equal(0, PlayerPrefs.GetInt("check_ads", 1));
 	}
 
