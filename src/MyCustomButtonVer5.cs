@@ -69,7 +69,7 @@ public class MyCustomButtonVer5 : MonoBehaviour {
 				Time.timeScale =0;
 				if(MotoState.check_ads && !BikeControler.check_ad_banner){
 					BikeControler.check_ad_banner=true;
-					StartAppBanner.showBanner(StartAppBanner.PAYMENT_ALIGN_CENTER_HORIZONTAL,StartAppBanner.PAYMENT_ALIGN_BOTTOM);
+					StartAppBanner.showBanner(StartAppBanner.BANNER_ALIGN_CENTER_HORIZONTAL,StartAppBanner.BANNER_ALIGN_BOTTOM);
 				}
 			}break;
 			}

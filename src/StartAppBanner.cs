@@ -5,13 +5,13 @@ public class StartAppBanner : MonoBehaviour {
 	/// <summary>
 	/// Passed as plain ints to the Java wrapper, so the values must match what it expects.
 	/// </summary>
-	public const int PAYMENT_ALIGN_TOP     = 0;
-	public const int PAYMENT_ALIGN_BOTTOM  = 1;
-	public const int PAYMENT_ALIGN_CENTER_VERTICAL  = 2;
+	public const int BANNER_ALIGN_TOP     = 0;
+	public const int BANNER_ALIGN_BOTTOM  = 1;
+	public const int BANNER_ALIGN_CENTER_VERTICAL  = 2;
 	
-	public const int PAYMENT_ALIGN_LEFT    = 3;
-	public const int PAYMENT_ALIGN_RIGHT   = 4;
-	public const int PAYMENT_ALIGN_CENTER_HORIZONTAL = 5;
+	public const int BANNER_ALIGN_LEFT    = 3;
+	public const int BANNER_ALIGN_RIGHT   = 4;
+	public const int BANNER_ALIGN_CENTER_HORIZONTAL = 5;
 
 	
 	public static AndroidJavaClass startAppBanner;
