@@ -38,9 +38,8 @@ public class Loading : MonoBehaviour {
 			"Attack opponents in the road will help you move easier",
 			"You need to strike multiple times with low-damage weapon to defeat enemy",
 			"Gun is the most powerful weapon of the game, buy it and enjoy the feeling of ultimate power on the track"};
-			int lengthTip = tip.Length;
 			// The int overload excludes the upper bound, so a is 0..tip.Length-1.
-			int a = Random.Range(0, lengthTip);
+			int a = Random.Range(0, tip.Length);
 			GameObject.Find("Tip").GetComponent<dfLabel>().Text = "Tip: " + tip[a];    // make a random tip (a)	
 		}								
 		StartCoroutine(Load());	                        // load screen(load to -> perform)	

@@ -214,7 +214,7 @@ public class MotorEnemyScrip : MonoBehaviour {
 	{
 		if(!isDead)
 		{
-			if(transform.position.z < mainTarget.GetComponent<Transform>().gameObject.transform.position.z && !isAttack)
+			if(transform.position.z < mainTarget.transform.position.z && !isAttack)
 			{
 				if(bonusSpeed < speed_acceleration)
 				{
@@ -285,13 +285,13 @@ public class MotorEnemyScrip : MonoBehaviour {
 	}
 	void Right()
 	{
-		Quaternion target = Quaternion.Euler(transform.rotation.eulerAngles.x, sloping_y , -1*sloping_z);
+		Quaternion target = Quaternion.Euler(transform.rotation.eulerAngles.x, sloping_y , -sloping_z);
 		transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * 5);
 		GetComponent<Rigidbody>().velocity = new Vector3(velocity_x, GetComponent<Rigidbody>().velocity.y ,speed+bonusSpeed);
 	}
 	void Left()
 	{
-		Quaternion target = Quaternion.Euler(transform.rotation.eulerAngles.x, sloping_y*-1, sloping_z );
+		Quaternion target = Quaternion.Euler(transform.rotation.eulerAngles.x, -sloping_y, sloping_z );
 		transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * 5);
 		GetComponent<Rigidbody>().velocity = new Vector3(-velocity_x, GetComponent<Rigidbody>().velocity.y ,speed+bonusSpeed);
 	}
@@ -609,7 +609,7 @@ public class MotorEnemyScrip : MonoBehaviour {
 	/// </summary>
 	public void Reset()
 	{
-		if(transform.position.z < GameObject.Find("Motorcycle").GetComponent<BikeControler>().transform.position.z)
+		if(transform.position.z < GameObject.Find("Motorcycle").transform.position.z)
 		{
 			Destroy(gameObject);
 		}	

@@ -24,9 +24,9 @@ public class MyCustomButtonVer5 : MonoBehaviour {
 		GUI.depth=1;
 		GUI.matrix=Matrix4x4.TRS(Vector3.zero,Quaternion.identity,new Vector3(Screen.width/480f,Screen.height/800f,1f));
 		if(!useImage){
-			GUI.Label(new Rect(rect.x,rect.y,rect.width,rect.height),textView,guiStyle);
+			GUI.Label(rect,textView,guiStyle);
 		}else{
-			GUI.Label(new Rect(rect.x,rect.y,rect.width,rect.height),imageButton,guiStyle);
+			GUI.Label(rect,imageButton,guiStyle);
 		}
 	}
 	void Start(){

@@ -44,11 +44,11 @@ public class NitroBot : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		percent=((BikeControler)moto.GetComponent("BikeControler")).nitroPercent;
+		percent=moto.GetComponent<BikeControler>().nitroPercent;
 		if(!kiemtratang){
 			perView=percent;
 		}	
-		nitro.FillAmount=(((perView/((BikeControler)moto.GetComponent("BikeControler")).c_nitroPercent))*0.8f);
+		nitro.FillAmount=perView/moto.GetComponent<BikeControler>().c_nitroPercent*0.8f;
 
 		if(stateNitro==1){
 			if(scale<1){
@@ -73,9 +73,9 @@ public class NitroBot : MonoBehaviour {
 				timeNitro+=Time.deltaTime;
 			}else{
 				if(dungnitrodo){
-					((BikeControler)moto.GetComponent("BikeControler")).AddNitro(30);
+					moto.GetComponent<BikeControler>().AddNitro(30);
 				}else{
-					((BikeControler)moto.GetComponent("BikeControler")).AddNitro(20);
+					moto.GetComponent<BikeControler>().AddNitro(20);
 				}
 				stateNitro=4;
 				kiemtratang=true;

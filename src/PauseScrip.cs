@@ -22,7 +22,7 @@ public class PauseScrip : MonoBehaviour {
 
 		// Every non-play state shares the same panel background.
 		if (state!=0) {
-			GUI.DrawTexture (new Rect (0, (261), 480, (279)), khungPause);
+			GUI.DrawTexture (new Rect (0, 261, 480, 279), khungPause);
 		}
 
 		if (state == 1) {

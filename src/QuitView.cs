@@ -16,7 +16,7 @@ public class QuitView : MonoBehaviour {
 		// below is in those units.
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 480.0f, Screen.height / 800.0f, 1));
 		GUI.DrawTexture (new Rect (0, 145, 480, 510), khungPause);		
-		GUI.DrawTexture (new Rect(rect.x, rect.y, rect.width, rect.height), banner[state]);
+		GUI.DrawTexture (rect, banner[state]);
 		GUI.Label (new Rect(50,205, 10, 10), "Maybe You Like It?!", guiStyle);
 		GUI.Label (new Rect(125,495, 10, 10), "Quit Game?", guiStyle);
 

@@ -19,9 +19,7 @@ public class StartAppBanner : MonoBehaviour {
 	private static AndroidJavaObject getUnityPlayerObject () {
 		
 		AndroidJavaClass unityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject obj = unityPlayer.GetStatic <AndroidJavaObject>( "currentActivity" );
-		
-		return obj;
+		return unityPlayer.GetStatic <AndroidJavaObject>( "currentActivity" );
 	}
 	
 	private static void prepareBanner () {

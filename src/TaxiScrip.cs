@@ -154,7 +154,7 @@ public class TaxiScrip : MonoBehaviour
         // The rest of this step still runs: Destroy only takes effect at the end of the frame.
         if (transform.position.y < -3)      //taxi has fallen off the road
         {
-            Vector3 p = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            Vector3 p = transform.position;
             Instantiate(explosion, p, transform.rotation);
             GameObject.Find("Motorcycle").GetComponent<BikeControler>().oto_no();
             Destroy(gameObject);
@@ -257,7 +257,7 @@ public class TaxiScrip : MonoBehaviour
 			Quaternion Rotate_to_Nguoc = Quaternion.Euler (0, 20, 0);
 			wheelNL.rotation = Quaternion.Slerp (transform.rotation, Rotate_to_Nguoc, Time.deltaTime * 5.0f); 
 			wheelNR.rotation = Quaternion.Slerp (transform.rotation, Rotate_to_Nguoc, Time.deltaTime * 5.0f); 
-			rigidbody.velocity = new Vector3 ((-velocity_x), rigidbody.velocity.y, speed);
+			rigidbody.velocity = new Vector3 (-velocity_x, rigidbody.velocity.y, speed);
 		}
 		else
 		{
@@ -285,12 +285,12 @@ public class TaxiScrip : MonoBehaviour
 	{
 		if (hit.gameObject.tag == "bullet")
         {                                                                                                  //update hit of taxi and the attack of player
-            Vector3 p = new Vector3(transform.position.x, transform.position.y, transform.position.z);     // to calc hp of taxi with efficient of weapon
+            Vector3 p = transform.position;     // to calc hp of taxi with efficient of weapon
             Destroy(hit.gameObject);
             // Damage comes from the equipped hot weapon (state_hotWeapon 1..4 maps to
             // damesung[0..3]). Example: the default hp of 50 minus damesung[0] = 50 reaches 0, so
             // the first weapon kills in one hit.
-            hp = hp - MotoState.damesung[(MotoState.state_hotWeapon - 1)];
+            hp = hp - MotoState.damesung[MotoState.state_hotWeapon - 1];
             if (hp > 0)
             {
                 // The hit effect is parented so it travels with the taxi.
@@ -414,7 +414,7 @@ public class TaxiScrip : MonoBehaviour
     /// </summary>
     public void Reset()     //position of taxi
     {
-        if (transform.position.z - 50 < GameObject.Find("Motorcycle").GetComponent<BikeControler>().transform.position.z)
+        if (transform.position.z - 50 < GameObject.Find("Motorcycle").transform.position.z)
         {
             Destroy(gameObject);
         }

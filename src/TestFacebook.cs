@@ -16,8 +16,7 @@ using UnityEngine;
 			AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 			// The current Android activity, passed as the first argument to every native call
 			// except initApp.
-			AndroidJavaObject unityPlayer = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-			return unityPlayer;
+			return jc.GetStatic<AndroidJavaObject> ("currentActivity");
 		}	
 		void init(string appName,string appID){
 			prepareFacebook ();

@@ -77,7 +77,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-				if (GetComponent(r.type.Name) == null) AddComponent(r.type);
+				if (!components.Exists(c => r.type.IsInstanceOfType(c) && !c.destroyed)) AddComponent(r.type);
 			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
@@ -88,12 +88,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : class
 		{
 			foreach (Component c in components) if (c is T && !c.destroyed) return c as T;
-			return null;
-		}
-
-		public Component GetComponent(string typeName)
-		{
-			foreach (Component c in components) if (c.GetType().Name == typeName && !c.destroyed) return c;
 			return null;
 		}
 
@@ -136,7 +130,6 @@ namespace UnityEngine
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(string typeName) { return gameObject.GetComponent(typeName); }
 		internal object MemberwiseCopy() { return MemberwiseClone(); }
 	}
 
