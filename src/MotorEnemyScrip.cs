@@ -176,8 +176,7 @@ public class MotorEnemyScrip : MonoBehaviour {
 		gameObject.tag = "motorAI";
 		GetComponent<Collider>().enabled = true;
 		GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
-		Quaternion target = Quaternion.Euler(0 , 0, 0);
-		transform.rotation = target;
+		transform.rotation = Quaternion.identity;
 		GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation;
 	}
 	void OnCollisionEnter(Collision collision) {

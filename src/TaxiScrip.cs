@@ -176,7 +176,7 @@ public class TaxiScrip : MonoBehaviour
 			// Stopped: keep forward speed and gravity, and ease the body and front wheels back to
 			// straight ahead.
 			rigidbody.velocity = new Vector3(0, rigidbody.velocity.y, speed);
-			Quaternion Rotate_to = Quaternion.Euler (0, 0, 0);   // move straight
+			Quaternion Rotate_to = Quaternion.identity;   // move straight
 			transform.rotation = Quaternion.Slerp (transform.rotation, Rotate_to, Time.deltaTime * 5.0f);
 			wheelNL.rotation = Quaternion.Slerp (transform.rotation, Rotate_to, Time.deltaTime * 5.0f);
 			wheelNR.rotation = Quaternion.Slerp (transform.rotation, Rotate_to, Time.deltaTime * 5.0f);
@@ -243,7 +243,7 @@ public class TaxiScrip : MonoBehaviour
 				else
 				{
 					rigidbody.velocity = new Vector3 (velocity_x, rigidbody.velocity.y, speed);
-					Quaternion Rotate_to_1 = Quaternion.Euler (0, 0, 0);                       //move straight
+					Quaternion Rotate_to_1 = Quaternion.identity;                       //move straight
 					transform.rotation = Quaternion.Slerp (transform.rotation, Rotate_to_1, Time.deltaTime * 5.0f);
 				}			
 			}
@@ -270,7 +270,7 @@ public class TaxiScrip : MonoBehaviour
 			else				
 			{
 				rigidbody.velocity = new Vector3 (velocity_x, rigidbody.velocity.y, speed);
-				Quaternion Rotate_to_1 = Quaternion.Euler (0, 0, 0); 
+				Quaternion Rotate_to_1 = Quaternion.identity; 
 				transform.rotation = Quaternion.Slerp (transform.rotation, Rotate_to_1, Time.deltaTime * 5.0f);
 			}			
 		}
